@@ -23,7 +23,7 @@ namespace TV3LPC
 		protected override void OnCreate(Bundle savedInstanceState)
 		{
                base.OnCreate(savedInstanceState);
-               SetContentView(Resource.Layout.Channels);
+               SetContentView(Resource.Layout.LyoChannels);
 
                // Only a finished load is shown; an ad still loading is skipped for this opening of
                // the list.
@@ -34,20 +34,20 @@ namespace TV3LPC
                 
 			// Missing booleans read as false, so with neither flag set the list is treated as a
 			// channel feed.
-			getYt = Intent.Extras.GetBoolean("GetYT");
-			getYtT = Intent.Extras.GetBoolean("GetYTT");
+			getYt = Intent.Extras.GetBoolean("showChannel");
+			getYtT = Intent.Extras.GetBoolean("fromLive");
 			if ((getYt))
 				Title = Values.YouTubeName;
 			else if (!getYtT)
-				Title = Intent.Extras.GetString ("ChanName") + Values.CommaNumbers;
+				Title = Intent.Extras.GetString ("nextCategory") + Values.CommaNumbers;
 			else
 				Title = "YouTube Testcards";
 	
 			names = new List<string> ();
 			// The list passed in replaces the empty one just made; the item handler relies on it
 			// for IndexOf.
-			names = Intent.Extras.GetStringArrayList ("List");
-			lv = FindViewById<ListView> (Resource.Id.listView1);
+			names = Intent.Extras.GetStringArrayList ("passData");
+			lv = FindViewById<ListView> (Resource.Id.LstChannels);
 			ArrayAdapter<string> adaptertemp = new ArrayAdapter<string> (this, 
 		                                                          Android.Resource.Layout.SimpleListItem1,
 		                                                          names);

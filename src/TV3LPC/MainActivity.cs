@@ -50,15 +50,15 @@ namespace TV3LPC
             SetContentView(Resource.Layout.Main);
 
      
-            AdWrapper.FinalAd = AdWrapper.ConstructFullPageAdd(this, Resources.GetString(Resource.String.FullPageID));
+            AdWrapper.FinalAd = AdWrapper.ConstructFullPageAdd(this, Resources.GetString(Resource.String.interstitial_ad_unit_id));
             Android.Gms.Ads.InterstitialAd AdsInstance = AdWrapper.CustomBuild(AdWrapper.FinalAd);
 
             lstCat = new List<string>();
             lst = new List<string>();
             lstCategory = new List<string>();
 
-            lstCatogory = FindViewById<ListView>(Resource.Id.catogoryList);
-            swipeRefreshLayout = (SwipeRefreshLayout)FindViewById(Resource.Id.swipe_refresh_layout);
+            lstCatogory = FindViewById<ListView>(Resource.Id.LstCategories);
+            swipeRefreshLayout = (SwipeRefreshLayout)FindViewById(Resource.Id.refresher);
             swipeRefreshLayout.SetColorSchemeResources(Resource.Color.colorLollipopBlue, Resource.Color.colorLollipopGreen, Resource.Color.colorLollipopRed, Resource.Color.colorLollipopYellow);
             swipeRefreshLayout.Refresh += Refresh;
             lstCatogory.ItemClick += (o, e) => {
@@ -76,7 +76,7 @@ namespace TV3LPC
                         {
                             if (int.Parse(dr["order"].InnerText) == 1)
                             {
-                                lst.Add(dr["url"].InnerText);
+                                lst.Add(dr["title"].InnerText);
                             }
                         }
                     }
@@ -110,7 +110,7 @@ namespace TV3LPC
                             if (dr["order"] != null)
                             {
                                 if (int.Parse(dr["order"].InnerText) == 1)
-                                    lstCat.Add(dr["url"].InnerText);
+                                    lstCat.Add(dr["title"].InnerText);
                             }
                         }
                     }
@@ -417,7 +417,7 @@ namespace TV3LPC
 
         public override bool OnCreateOptionsMenu(IMenu menu)
         {
-            MenuInflater.Inflate(Resource.Menu.toolbar, menu);
+            MenuInflater.Inflate(Resource.Menu.MainMenu, menu);
 
             return base.OnPrepareOptionsMenu(menu);
         }
@@ -426,22 +426,22 @@ namespace TV3LPC
         {
             switch (item.ItemId)
             {
-                case Resource.Id.menu_site:
+                case Resource.Id.Support:
                     var uri = Android.Net.Uri.Parse("https://support.example/pc-tutorial");
                     var intent = new Intent(Intent.ActionView, uri);
                     StartActivity(intent);
                     return true;
-                case Resource.Id.menu_about:
+                case Resource.Id.About:
                     var urihelp = Android.Net.Uri.Parse("https://www.facebook.com/example.page");
                     var intenthelp = new Intent(Intent.ActionView, urihelp);
                     StartActivity(intenthelp);
                     return true;
-                case Resource.Id.menu_help:
+                case Resource.Id.Contact:
                     var uri3 = Android.Net.Uri.Parse("https://support.example/pc-apps-for-windows-and-mac/");
                     var intentQuran = new Intent(Intent.ActionView, uri3);
                     StartActivity(intentQuran);
                     return true;
-                case Resource.Id.menu_openfile:
+                case Resource.Id.OpenFile:
                     Intent actOpen = new Intent(this, typeof(OpenFile));
                     StartActivityForResult(actOpen, 0);
                     return true;

@@ -52,6 +52,14 @@ namespace TV3LPC
             
             public const int xam_purple = 2131165184;
             
+            public const int colorLollipopBlue = 2131165190;
+            
+            public const int colorLollipopGreen = 2131165191;
+            
+            public const int colorLollipopRed = 2131165192;
+            
+            public const int colorLollipopYellow = 2131165193;
+            
             static Color()
             {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -1,0 +1,11 @@
+namespace TV3LPC
+{
+    /// <summary>
+    /// Titles that ActChannels sets: the M3U playlist's list, and the suffix after a category's name.
+    /// </summary>
+    public static class Values
+    {
+        public const string YouTubeName = "Watch M3U playlists";
+        public const string CommaNumbers = ", Channels";
+    }
+}
