@@ -2,6 +2,7 @@
 // the app launched on the stand-in device as the start does, against the update server stand-in
 // serving its www folder, or a copy of it with a test's own files.
 using System.Net;
+using System.Reflection;
 using Android;
 using Android.App;
 using Android.Content;
@@ -11,6 +12,7 @@ using Xunit;
 public class JobTests
 {
     static readonly string Www = Path.Combine(AppContext.BaseDirectory, "www");
+    static readonly string Main = $"== {typeof(MainActivity).GetCustomAttribute<ActivityAttribute>().Label} ==\n";
     const string Defaults = "1. News\n2. Sports\n3. Live TV\n";
     string root = Www;
 
@@ -56,7 +58,7 @@ public class JobTests
     public void StartListsEachCategoryWithOrderOnceThenLiveTvAndLoadsTheAds()
     {
         var screen = Launch();
-        Assert.Contains("ad: interstitial loaded\nad: banner loaded\n== TV DALLEVIK PC ==\n" + Defaults + "menu:", screen);
+        Assert.Contains("ad: interstitial loaded\nad: banner loaded\n" + Main + Defaults + "menu:", screen);
     }
 
     [Fact]
@@ -74,13 +76,13 @@ public class JobTests
     [Fact]
     public void WithoutNetworkOrReadableListTheToastShowsAndNoList()
     {
-        Assert.Contains("toast: No Internet Connection!\nad: interstitial loaded\n== TV DALLEVIK PC ==\nmenu:", Launch(false));
-        Assert.Contains("toast: No Internet Connection!\n== TV DALLEVIK PC ==\nmenu:", Do("pull"));
-        Assert.Contains("toast: No Internet Connection!\n== TV DALLEVIK PC ==\nmenu:", Open("sample.m3u", 0));
+        Assert.Contains("toast: No Internet Connection!\nad: interstitial loaded\n" + Main + "menu:", Launch(false));
+        Assert.Contains("toast: No Internet Connection!\n" + Main + "menu:", Do("pull"));
+        Assert.Contains("toast: No Internet Connection!\n" + Main + "menu:", Open("sample.m3u", 0));
 
         var screen = Launch(true, ("phone/channels.xml", "<Channels><Category>"), ("phone/live_channels.xml", "<Channels/>"));
         Assert.Contains("toast: No Internet Connection!\n", screen);
-        Assert.Contains("== TV DALLEVIK PC ==\nmenu:", screen);
+        Assert.Contains(Main + "menu:", screen);
     }
 
     [Fact]
@@ -89,7 +91,7 @@ public class JobTests
         Launch(true, ("phone/live_channels.xml", "<Channels/>"));
         File.Copy(Path.Combine(Www, "phone/live_channels.xml"), Path.Combine(root, "phone/live_channels.xml"), true);
         Write("phone/channels.xml", "<Channels><Category><category>Music</category><order>1</order><title>Music One</title></Category></Channels>");
-        Assert.Contains("== TV DALLEVIK PC ==\n1. Music\n2. Live TV\nmenu:", Do("pull"));
+        Assert.Contains(Main + "1. Music\n2. Live TV\nmenu:", Do("pull"));
     }
 
     [Fact]
@@ -121,19 +123,19 @@ public class JobTests
     public void M3uPlaylistListsItsNamesAndAnOddOneBringsTheDefaultsBack()
     {
         Launch(true, ("playlists/odd.m3u", "#EXTM3U\n#EXTINF:-1,Lonely\n"));
-        Assert.EndsWith("== TV DALLEVIK PC ==\n1. Watch M3U playlists\nmenu: Open File | Support | About | Contact\n", Open("sample.m3u", 0));
+        Assert.EndsWith(Main + "1. Watch M3U playlists\nmenu: Open File | Support | About | Contact\n", Open("sample.m3u", 0));
         Assert.EndsWith("== Watch M3U playlists ==\n1. Sample One\n2. Sample Two\n", Do("tap 1"));
         Do("back");
-        Assert.Contains("toast: No Internet Connection!\nad: banner loaded\n== TV DALLEVIK PC ==\n" + Defaults, Open("odd.m3u", 0));
+        Assert.Contains("toast: No Internet Connection!\nad: banner loaded\n" + Main + Defaults, Open("odd.m3u", 0));
     }
 
     [Fact]
     public void EncryptedPlaylistListsItsCategoriesAndAnUnreadableOneBringsTheDefaultsBack()
     {
         Launch();
-        Assert.Contains("== TV DALLEVIK PC ==\n1. Movies\nmenu:", Open("sample.xml", 1));
+        Assert.Contains(Main + "1. Movies\nmenu:", Open("sample.xml", 1));
         Assert.EndsWith("== Movies, Channels ==\n1. Movie One\n2. Movie Two\n", Do("tap 1"));
         Do("back");
-        Assert.Contains("toast: No Internet Connection!\nad: banner loaded\n== TV DALLEVIK PC ==\n" + Defaults, Open("missing.xml", 1));
+        Assert.Contains("toast: No Internet Connection!\nad: banner loaded\n" + Main + Defaults, Open("missing.xml", 1));
     }
 }
