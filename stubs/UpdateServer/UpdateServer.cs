@@ -48,8 +48,9 @@ public class UpdateServer
             while (!string.IsNullOrEmpty(reader.ReadLine())) { }
             var path = new Uri(new Uri("http://localhost"), target).AbsolutePath;
             var file = Path.Combine(root, Uri.UnescapeDataString(path).TrimStart('/'));
-            var status = File.Exists(file) ? "200 OK" : "404 Not Found";
-            var body = !File.Exists(file) ? [] : Keyword(path) is string keyword ? Encoding.ASCII.GetBytes(Encrypt(File.ReadAllText(file), keyword)) : File.ReadAllBytes(file);
+            var found = File.Exists(file);
+            var status = found ? "200 OK" : "404 Not Found";
+            var body = !found ? [] : Keyword(path) is string keyword ? Encoding.ASCII.GetBytes(Encrypt(File.ReadAllText(file), keyword)) : File.ReadAllBytes(file);
             stream.Write(Encoding.ASCII.GetBytes($"HTTP/1.1 {status}\r\nContent-Length: {body.Length}\r\nConnection: close\r\n\r\n"));
             stream.Write(body);
         }
