@@ -71,6 +71,7 @@ public class JobTests
         Assert.Equal("browser: https://support.example/pc-tutorial\napp closed\n", Do("press OK"));
         Launch(true, update);
         Assert.Equal("app closed\n", Do("press CANCEL"));
+        Assert.Contains("dialog UPDATE:", Launch(true, ("phone/check_update.xml", "<update><appVersion>1.0.1</appVersion></update>")));
     }
 
     [Fact]
@@ -122,11 +123,14 @@ public class JobTests
     [Fact]
     public void M3uPlaylistListsItsNamesAndAnOddOneBringsTheDefaultsBack()
     {
-        Launch(true, ("playlists/odd.m3u", "#EXTM3U\n#EXTINF:-1,Lonely\n"));
+        Launch(true, ("playlists/odd.m3u", "#EXTM3U\n#EXTINF:-1,Lonely\n"), ("playlists/tags.m3u", "#EXTM3U\n#EXTINF:0,Tagged\n#EXTVLCOPT:http-user-agent=x\nhttp://streams.example/t.m3u8\n"));
         Assert.EndsWith(Main + "1. Watch M3U playlists\nmenu: Open File | Support | About | Contact\n", Open("sample.m3u", 0));
         Assert.EndsWith("== Watch M3U playlists ==\n1. Sample One\n2. Sample Two\n", Do("tap 1"));
         Do("back");
         Assert.Contains("toast: No Internet Connection!\nad: banner loaded\n" + Main + Defaults, Open("odd.m3u", 0));
+        Open("tags.m3u", 0);
+        Assert.EndsWith("== Watch M3U playlists ==\n1. Tagged\n", Do("tap 1"));
+        Assert.Equal(new[] { "http://streams.example/t.m3u8" }, MainActivity.M3uListUrl);
     }
 
     [Fact]

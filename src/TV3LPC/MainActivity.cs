@@ -11,6 +11,7 @@ using Android.Net;
 using Android.Widget;
 using System.Xml;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Security.Cryptography;
 using System.Linq;
 using System.IO;
@@ -201,12 +202,12 @@ namespace TV3LPC
                             try
                             {
                                 xdCheckUpdate.LoadXml(xmlStr.Result);
-                                float appVersion = 0f;
-                                float versionNameApp = float.Parse(PackageManager.GetPackageInfo(PackageName, 0).VersionName.ToString());
+                                Version appVersion = ParseVersion("0");
+                                Version versionNameApp = ParseVersion(PackageManager.GetPackageInfo(PackageName, 0).VersionName.ToString());
                                 var versionCode = xdCheckUpdate.GetElementsByTagName("appVersion");
                                 if (versionCode.Count > 0)
                                 {
-                                    appVersion = float.Parse(versionCode.Item(0).InnerText.ToString());
+                                    appVersion = ParseVersion(versionCode.Item(0).InnerText.ToString());
                                 }
 
                                 #region  codeUpdate
@@ -396,6 +397,13 @@ namespace TV3LPC
 
         }
 
+        //Version whose missing parts are 0, so that 1.0 and 1.0.0 are the same and 1.10 is above 1.9
+        static Version ParseVersion(string version)
+        {
+            int[] parts = version.Trim().Split('.').Select(int.Parse).Concat(new int[4]).Take(4).ToArray();
+            return new Version(parts[0], parts[1], parts[2], parts[3]);
+        }
+
         public string DecryptData(string cipherText, string keyword)
         {
             RijndaelManaged rijn = new RijndaelManaged();
@@ -561,10 +569,10 @@ namespace TV3LPC
                             try
                             {
                                 m3uText = m3uText.Replace("#EXTM3U", null);
-                                m3uText = m3uText.Replace("#EXTINF:-1,", null);
+                                m3uText = Regex.Replace(m3uText, "#EXTINF:[^,\r\n]*,", "");
                                 m3uText = m3uText.Trim();
                                 string[] separatingStrings = { "\r", "\n" };
-                                string[] words = m3uText.Split(separatingStrings, StringSplitOptions.RemoveEmptyEntries);
+                                string[] words = m3uText.Split(separatingStrings, StringSplitOptions.RemoveEmptyEntries).Where(w => !w.StartsWith("#")).ToArray();
 
                                 lstChannel = new List<string>();
                                 M3uListUrl = new List<string>();

@@ -14,9 +14,9 @@ namespace TV3LPC
     [Activity(Label = "TV 3L PC", Theme = "@android:style/Theme.Holo.NoActionBar.Fullscreen", ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.ScreenSize)]
     public class player : Activity
     {
-        static ProgressBar progressBar;
-        static VideoView videoView;
-        static WebView webView;
+        ProgressBar progressBar;
+        VideoView videoView;
+        WebView webView;
         string streamUrl;
 
         public player()
@@ -44,9 +44,9 @@ namespace TV3LPC
             if (!(networkInfo == null ? false : networkInfo.IsConnected))
             {
                 Toast.MakeText(this, AdSupport.StringDecoder.DecodeString(274), ToastLength.Short).Show();
-                // Finish does not return from OnCreate, so the setup below still runs after the
-                // toast.
+                // Finish does not return from OnCreate, so return here to skip the setup below.
                 Finish();
+                return;
             }
 
             // Modes 0 and 1 play the address as a video stream, and any other value loads it as a
@@ -57,13 +57,12 @@ namespace TV3LPC
                 try
                 {
                     Android.Net.Uri uri = Android.Net.Uri.Parse(streamUrl);
-                    // A failure here is swallowed, so the screen stays on the progress bar with
-                    // nothing playing.
+                    // A failure here shows the same error dialog as a failed stream.
                     videoView.SetVideoURI(uri);
                 }
                 catch
                 {
-                    ;
+                    OnVideoError(this, null);
                 }
             }
             else
