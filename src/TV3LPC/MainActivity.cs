@@ -51,8 +51,8 @@ namespace TV3LPC
             SetContentView(Resource.Layout.Main);
 
      
-            AdWrapper.FinalAd = AdWrapper.ConstructFullPageAdd(this, Resources.GetString(Resource.String.interstitial_ad_unit_id));
-            Android.Gms.Ads.InterstitialAd AdsInstance = AdWrapper.CustomBuild(AdWrapper.FinalAd);
+            AdWrapper.FinalAd = AdWrapper.ConstructFullPageAd(this, Resources.GetString(Resource.String.interstitial_ad_unit_id));
+            AdWrapper.LoadNewAd(AdWrapper.FinalAd);
 
             lstCat = new List<string>();
             lst = new List<string>();

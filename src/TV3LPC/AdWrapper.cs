@@ -14,20 +14,20 @@ namespace TV3LPC
     {
         public static InterstitialAd FinalAd;
 
-        public static InterstitialAd ConstructFullPageAdd(Context con, string UnitId)
+        public static InterstitialAd ConstructFullPageAd(Context context, string unitId)
         {
             // Each built ad gets its own relay, and closing it always triggers a reload of
             // FinalAd.
-            var TComp = new InterstitialAd(con) { AdUnitId = UnitId };
-            var TheadlockI = new AdEventRelay();
-            TComp.AdListener = TheadlockI;
-            TheadlockI.AdClosed += FinalAd_AdClosed;
-            return TComp;
+            var ad = new InterstitialAd(context) { AdUnitId = unitId };
+            var relay = new AdEventRelay();
+            ad.AdListener = relay;
+            relay.AdClosed += FinalAd_AdClosed;
+            return ad;
         }
-        public static InterstitialAd CustomBuild(this InterstitialAd ad)
+        public static InterstitialAd LoadNewAd(this InterstitialAd ad)
         {
-            AdRequest.Builder temp = new AdRequest.Builder();
-            ad.LoadAd(temp.Build());
+            AdRequest.Builder builder = new AdRequest.Builder();
+            ad.LoadAd(builder.Build());
 			return ad;
         }
 
@@ -36,7 +36,7 @@ namespace TV3LPC
         /// </summary>
         static void FinalAd_AdClosed()
         {
-            var temp = CustomBuild(AdWrapper.FinalAd);
+            LoadNewAd(FinalAd);
         }
     }
 }
