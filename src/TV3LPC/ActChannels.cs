@@ -17,8 +17,8 @@ namespace TV3LPC
     {
 		private IList<string> names;
 		private ListView lv;
-		private bool getYtT;
-		private bool getYt;
+		private bool fromLive;
+		private bool showChannel;
 	
 		protected override void OnCreate(Bundle savedInstanceState)
 		{
@@ -34,12 +34,12 @@ namespace TV3LPC
                 
 			// Missing booleans read as false, so with neither flag set the list is treated as a
 			// channel feed.
-			getYt = Intent.Extras.GetBoolean("showChannel");
-			getYtT = Intent.Extras.GetBoolean("fromLive");
-			if ((getYt))
-				Title = Values.YouTubeName;
-			else if (!getYtT)
-				Title = Intent.Extras.GetString ("nextCategory") + Values.CommaNumbers;
+			showChannel = Intent.Extras.GetBoolean("showChannel");
+			fromLive = Intent.Extras.GetBoolean("fromLive");
+			if (showChannel)
+				Title = Values.M3uPlaylistsName;
+			else if (!fromLive)
+				Title = Intent.Extras.GetString ("nextCategory") + Values.ChannelsSuffix;
 			else
 				Title = "YouTube Testcards";
 	
@@ -48,30 +48,30 @@ namespace TV3LPC
 			// for IndexOf.
 			names = Intent.Extras.GetStringArrayList ("passData");
 			lv = FindViewById<ListView> (Resource.Id.LstChannels);
-			ArrayAdapter<string> adaptertemp = new ArrayAdapter<string> (this, 
+			ArrayAdapter<string> adapter = new ArrayAdapter<string> (this, 
 		                                                          Android.Resource.Layout.SimpleListItem1,
 		                                                          names);
-			lv.Adapter=adaptertemp;
+			lv.Adapter=adapter;
 			lv.ItemClick += (sender, e2) => {
 				// Tries to find which channel name we pressed.
-				var temp = lv.GetItemAtPosition(e2.Position).ToString();
-				if (getYt)
+				var selectedName = lv.GetItemAtPosition(e2.Position).ToString();
+				if (showChannel)
 				{
 					var intent2 = new Intent (this, typeof(player));
 					intent2.PutExtra ("LocatorN", 0);
 					// The position in names is used as the index into M3uListUrl, so both lists
 					// must share the same order.
-					intent2.PutExtra ("Locator", MainActivity.M3uListUrl[names.IndexOf(temp)]);
+					intent2.PutExtra ("Locator", MainActivity.M3uListUrl[names.IndexOf(selectedName)]);
                         
 					StartActivity (intent2);
 				}
-				else if (!getYtT)
+				else if (!fromLive)
 				{
 					// The first feed entry whose title equals the tapped text wins; if none
 					// matches, nothing opens.
 					foreach (XmlElement node in MainActivity.nodeLst)
 					{
-						if (node["title"].InnerText != temp)
+						if (node["title"].InnerText != selectedName)
 							continue;
 						var intent2 = new Intent (this, typeof(player));
 						// An anchor that is not a whole number makes int.Parse throw here.
@@ -85,7 +85,7 @@ namespace TV3LPC
 				{
 					foreach (XmlElement node in MainActivity.nodeLstLive)
 					{
-						if (node["title"].InnerText != temp)
+						if (node["title"].InnerText != selectedName)
 							continue;
 						var intent2 = new Intent (this, typeof(player));
 						intent2.PutExtra ("LocatorN", int.Parse(node["anchor"].InnerText));

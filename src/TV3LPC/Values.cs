@@ -5,7 +5,7 @@ namespace TV3LPC
     /// </summary>
     public static class Values
     {
-        public const string YouTubeName = "Watch M3U playlists";
-        public const string CommaNumbers = ", Channels";
+        public const string M3uPlaylistsName = "Watch M3U playlists";
+        public const string ChannelsSuffix = ", Channels";
     }
 }
