@@ -29,7 +29,7 @@ namespace TV3LPC
         List<string> lstChannel;
         public static List<string> M3uListUrl;
         List<string> lst;
-        ListView lstCatogory;
+        ListView lvCategories;
         public static XmlNodeList nodeLst;
         public static XmlNodeList nodeLstLive;
         string xmlUrlData;
@@ -58,17 +58,17 @@ namespace TV3LPC
             lst = new List<string>();
             lstCategory = new List<string>();
 
-            lstCatogory = FindViewById<ListView>(Resource.Id.LstCategories);
+            lvCategories = FindViewById<ListView>(Resource.Id.LstCategories);
             swipeRefreshLayout = (SwipeRefreshLayout)FindViewById(Resource.Id.refresher);
             swipeRefreshLayout.SetColorSchemeResources(Resource.Color.colorLollipopBlue, Resource.Color.colorLollipopGreen, Resource.Color.colorLollipopRed, Resource.Color.colorLollipopYellow);
             swipeRefreshLayout.Refresh += Refresh;
-            lstCatogory.ItemClick += (o, e) => {
+            lvCategories.ItemClick += (o, e) => {
 
 
 
                 lstCat.Clear();
                 lst.Clear();
-                var selectedCategory = lstCatogory.GetItemAtPosition(e.Position).ToString();
+                var selectedCategory = lvCategories.GetItemAtPosition(e.Position).ToString();
                 if (selectedCategory == "Live TV")
                 {
                     foreach (XmlElement dr in nodeLstLive)
@@ -88,8 +88,8 @@ namespace TV3LPC
                     else
                     {
                         Intent actCategory = new Intent(this, typeof(ActChannels));
-                        Intent actIntent = actCategory.PutExtra("fromLive", true);
-                        Intent fromCat = actCategory.PutExtra("showChannel", false);
+                        actCategory.PutExtra("fromLive", true);
+                        actCategory.PutExtra("showChannel", false);
                         actCategory.PutStringArrayListExtra("passData", lst);
                         StartActivity(actCategory);
                     }
@@ -99,7 +99,7 @@ namespace TV3LPC
                 {
                     Intent actCategory = new Intent(this, typeof(ActChannels));
                     actCategory.PutExtra("showChannel", true);
-                    Intent showChannels = actCategory.PutStringArrayListExtra("passData", lstChannel);
+                    actCategory.PutStringArrayListExtra("passData", lstChannel);
                     StartActivity(actCategory);
                 }
                 else
@@ -117,10 +117,10 @@ namespace TV3LPC
                     }
 
                     Intent actCategory = new Intent(this, typeof(ActChannels));
-                    Intent nextCategory = actCategory.PutExtra("nextCategory", selectedCategory);
-                    Intent frmCategory = actCategory.PutExtra("fromLive", false);
-                    Intent showChannels = actCategory.PutExtra("showChannel", false);
-                    Intent showData = actCategory.PutStringArrayListExtra("passData", lstCat);
+                    actCategory.PutExtra("nextCategory", selectedCategory);
+                    actCategory.PutExtra("fromLive", false);
+                    actCategory.PutExtra("showChannel", false);
+                    actCategory.PutStringArrayListExtra("passData", lstCat);
                     StartActivity(actCategory);
                 }
             };
@@ -203,11 +203,11 @@ namespace TV3LPC
                             {
                                 xdCheckUpdate.LoadXml(xmlStr.Result);
                                 Version appVersion = ParseVersion("0");
-                                Version versionNameApp = ParseVersion(PackageManager.GetPackageInfo(PackageName, 0).VersionName.ToString());
+                                Version versionNameApp = ParseVersion(PackageManager.GetPackageInfo(PackageName, 0).VersionName);
                                 var versionCode = xdCheckUpdate.GetElementsByTagName("appVersion");
                                 if (versionCode.Count > 0)
                                 {
-                                    appVersion = ParseVersion(versionCode.Item(0).InnerText.ToString());
+                                    appVersion = ParseVersion(versionCode.Item(0).InnerText);
                                 }
 
                                 #region  codeUpdate
@@ -222,7 +222,7 @@ namespace TV3LPC
                                     dialog.SetNegativeButton("CANCEL", Cancel);
                                     RunOnUiThread(() =>
                                     {
-                                        Android.App.AlertDialog alert = dialog.Show();
+                                        dialog.Show();
                                     });
 
                                 }
@@ -311,7 +311,7 @@ namespace TV3LPC
                                 }
 
                                 ArrayAdapter<string> customAdapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleListItem1, lstCategory);
-                                lstCatogory.Adapter = customAdapter;
+                                lvCategories.Adapter = customAdapter;
                             }
                             catch
                             {
@@ -373,7 +373,7 @@ namespace TV3LPC
                                 {
                                     lstCategory.Add("Live TV");
                                     ArrayAdapter<string> customAdapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleListItem1, lstCategory);
-                                    lstCatogory.Adapter = customAdapter;
+                                    lvCategories.Adapter = customAdapter;
 
                                 }
                             }
@@ -445,9 +445,9 @@ namespace TV3LPC
                     StartActivity(intenthelp);
                     return true;
                 case Resource.Id.Contact:
-                    var uri3 = Android.Net.Uri.Parse("https://support.example/pc-apps-for-windows-and-mac/");
-                    var intentQuran = new Intent(Intent.ActionView, uri3);
-                    StartActivity(intentQuran);
+                    var uriContact = Android.Net.Uri.Parse("https://support.example/pc-apps-for-windows-and-mac/");
+                    var intentContact = new Intent(Intent.ActionView, uriContact);
+                    StartActivity(intentContact);
                     return true;
                 case Resource.Id.OpenFile:
                     Intent actOpen = new Intent(this, typeof(OpenFile));
@@ -465,7 +465,7 @@ namespace TV3LPC
             base.OnActivityResult(requestCode, resultCode, data);
             if (resultCode == Result.Ok)
             {
-                string cipherText = data.GetStringExtra("URL");
+                string fileUrl = data.GetStringExtra("URL");
                 int isEncrypted = data.GetIntExtra("encryption", 0);
                 var networkStatus = (ConnectivityManager)GetSystemService(ConnectivityService);
                 var activeConnection = networkStatus.ActiveNetworkInfo;
@@ -474,12 +474,12 @@ namespace TV3LPC
                 {
                     if (isEncrypted == 0)
                     {
-                        GetPlaylistFromSDCard(cipherText, 0);
+                        GetPlaylistFromSDCard(fileUrl, 0);
                     }
                     else
                     {
 
-                        GetPlaylistFromSDCard(cipherText, 1);
+                        GetPlaylistFromSDCard(fileUrl, 1);
                     }
 
                 }
@@ -533,7 +533,7 @@ namespace TV3LPC
                                 }
 
                                 ArrayAdapter<string> customAdapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleListItem1, lstCategory);
-                                lstCatogory.Adapter = customAdapter;
+                                lvCategories.Adapter = customAdapter;
                             }
                             catch
                             {
@@ -587,7 +587,7 @@ namespace TV3LPC
                                 lstCategory.Add("Watch M3U playlists");
 
                                 ArrayAdapter<string> customAdapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleListItem1, lstCategory);
-                                lstCatogory.Adapter = customAdapter;
+                                lvCategories.Adapter = customAdapter;
                             }
                             catch
                             {
