@@ -162,8 +162,8 @@ namespace TV3LPC
         {
             base.OnCreate(savedInstanceState);
             SetContentView(Resource.Layout.OpenFile);
-            RadioButton alternateRadio = FindViewById<RadioButton>(Resource.Id.m3uButton);
-            RadioButton m3uRadio = FindViewById<RadioButton>(Resource.Id.tv3lpcFile);
+            RadioButton m3uRadio = FindViewById<RadioButton>(Resource.Id.m3uButton);
+            RadioButton encryptedRadio = FindViewById<RadioButton>(Resource.Id.tv3lpcFile);
             EditText urlEditText = FindViewById<EditText>(Resource.Id.UrlTxt);
             Button openButton = FindViewById<Button>(Resource.Id.button1);
             // Invalid input shows a toast and clears the field, and the dialog stays open for
@@ -178,8 +178,8 @@ namespace TV3LPC
                         // started here.
                         Intent intent = new Intent(this, typeof(MainActivity));
                         intent.PutExtra(AdSupport.StringDecoder.DecodeString(597), urlEditText.Text);
-                        // The checked radio button sets the kind: 1 for this button, 0 otherwise.
-                        if (m3uRadio.Checked)
+                        // The checked radio button sets the kind: 1 for an encrypted playlist, 0 for M3U.
+                        if (encryptedRadio.Checked)
                         {
                             intent.PutExtra(AdSupport.StringDecoder.DecodeString(612), 1);
                         }
